@@ -1,0 +1,63 @@
+using UnityEngine;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+public class MenuTests {
+	// Starts the main menu as the example does, then types the commands; returns the last line.
+	public static string Play (params string [] commands) {
+		Debug.logs.Clear ();
+		Example.Menu ();
+		return commands.Aggregate (Example.Do ("wait 0"), (_, command) => Example.Do (command));
+	}
+
+	[Fact]
+	public void Start_LoadsTheAds_AndEscapeOpensOneQuitMenu () {
+		Assert.Contains ("MenuAds(Game1)", Play ("key Escape", "key Escape"));
+		Assert.Single (Scene.objects, g => g.name == "QuitMenu");
+	}
+
+	[Fact]
+	public void MainMenu_OpensTheStores_ThenPlayOpensVahicleSelection () {
+		Assert.Equal ("AdsManager VahicleSelection[BannerPanel[SubMenuBanner(Game1)]]", Play ("click RateUsButton", "click MoreAppsButton", "click PlayButton"));
+		Assert.Equal (["OpenURL market://details?id=com.example.highwaydriving.carrace", "OpenURL market://search?q=pub:Example+Studio"], Debug.logs);
+	}
+
+	[Fact]
+	public void SoundButton_MutesAndUnmutes () {
+		PlayerPrefs.SetInt ("SoundStatus", 0);
+		Assert.Contains ("SoundButton(SoundOff)", Play ("click SoundButton"));
+		Assert.True (AudioListener.pause);
+		Assert.Equal (1, PlayerPrefs.GetInt ("SoundStatus", 0));
+		Assert.Contains ("SoundButton(SoundOn)", Example.Do ("click SoundButton"));
+		Assert.False (AudioListener.pause);
+	}
+
+	[Fact]
+	public void SavedMute_IsRestoredWhenTheMenuWakes () {
+		PlayerPrefs.SetInt ("SoundStatus", 1);
+		AudioListener.pause = false;
+		Assert.Contains ("SoundButton(SoundOff)", Play ());
+		Assert.True (AudioListener.pause);
+	}
+
+	[Fact]
+	public void QuitMenu_CancelCloses_QuitEnds () {
+		Assert.DoesNotContain ("QuitMenu", Play ("key Escape", "click Cancel"));
+		Example.Do ("key Escape");
+		Example.Do ("click Quit");
+		Assert.True (Application.quit);
+	}
+
+	[Fact]
+	public void MenuAds_OpensTheGame_LogsTheEvent_AndLoadsTheNext () {
+		Assert.Contains ("MenuAds(Game2)", Play ("click MenuAds"));
+		Assert.Equal (["OpenURL market://details?id=com.example.game1", "Flurry MenuIconClicked"], Debug.logs);
+	}
+
+	[Fact]
+	public void QuitMenuAd_WithNoAdLoaded_HidesItsImage () {
+		Play ();
+		Constants.QuitAdsSprite = null;
+		Assert.EndsWith ("QuitMenu[Quit Cancel QuitMenuAd]", Example.Do ("key Escape"));
+	}
+}
