@@ -31,6 +31,8 @@ public static class Example {
 			Button<MyCrossPromotion> ("SubMenuBanner", new GameObject ("BannerPanel", g));
 			return g;
 		});
+		Prefab ("Menu/LevelClearMenu", () => Result ("LevelClearMenu", false, "Star1", "Star2", "Star3"));
+		Prefab ("Menu/LevelFailedMenu", () => Result ("LevelFailedMenu", true, "Accident", "TimeOut"));
 	}
 
 	public static void Menu () {
@@ -43,14 +45,47 @@ public static class Example {
 		Button<MyCrossPromotion> ("MenuAds", new GameObject ("AdsPanel", menu));
 	}
 
+	public static void Level () {
+		Scene.objects.ToList ().ForEach (UnityEngine.Object.Destroy);
+		var car = new GameObject ("Car");
+		car.AddComponent<Rigidbody> ();
+		car.AddComponent<AudioSource> ();
+		var control = car.AddComponent<MyCarControl> ();
+		control.parkingProgress = new GameObject ("ParkingProgress");
+		control.parkingProgress.AddComponent<Slider> ();
+		control.checkPointSound = new AudioClip { name = "CheckPoint" };
+		control.WaterSplash = new GameObject (() => new GameObject ("WaterSplash"));
+		var sound = car.AddComponent<SoundManager> ();
+		sound.collision = new AudioClip { name = "Collision" };
+		sound.winningSound = new AudioClip { name = "Winning" };
+		sound.failSound = new AudioClip { name = "Fail" };
+		foreach (var name in new [] { "ParkingLot", "CheckPoint", "Sea", "Hurdle", "MainCamera" })
+			new GameObject (name) { tag = name };
+		GameObject.Find ("ParkingLot").transform.position = new Vector3 (0, 0, 100);
+		GameObject.Find ("CheckPoint").transform.position = new Vector3 (0, 0, 50);
+		var lights = new GameObject ("Lights").AddComponent<LightsOn> ();
+		lights.light1 = new GameObject ("Light1", lights.gameObject).AddComponent<Light> ().gameObject;
+		lights.light2 = new GameObject ("Light2", lights.gameObject).AddComponent<Light> ().gameObject;
+	}
+
 	public static string Do (string command) {
 		var word = command.Split (' ');
 		var target = word.Length > 1 ? GameObject.Find (word [1]) : null;
+		var car = GameObject.Find ("Car");
 		float wait = 0;
 		switch (word [0]) {
 		case "click": target.GetComponent<Button> ().onClick.Invoke (); break;
 		case "key": Input.released = Enum.Parse<KeyCode> (word [1]); break;
 		case "wait": wait = float.Parse (word [1]); break;
+		case "level": PlayerPrefs.SetInt ("CurrentLevel", int.Parse (word [1])); Level (); break;
+		case "car":
+			car.transform.position = new Vector3 (float.Parse (word [1]), 0, float.Parse (word [2]));
+			car.GetComponent<Rigidbody> ().velocity = new Vector3 (0, 0, float.Parse (word [3]));
+			break;
+		case "enter": case "stay": case "exit":
+			car.SendMessage ("OnTrigger" + char.ToUpper (command [0]) + word [0] [1..], new Collider { gameObject = target });
+			break;
+		case "hit": car.SendMessage ("OnCollisionEnter", new Collision { gameObject = target }); break;
 		}
 		Scene.Run (wait);
 		return Show ();
@@ -60,7 +95,14 @@ public static class Example {
 	public static string Show (Transform parent = null) => string.Join (" ", Scene.objects.Where (g => g.transform.parent == parent && g.activeSelf)
 		.Select (g => g.name + State (g) + (Show (g.transform) is var children && children != "" ? "[" + children + "]" : "")));
 
-	static string State (GameObject g) => g.GetComponent<Image> () is { enabled: true, sprite: { } sprite } ? "(" + sprite.name + ")" : "";
+	static string State (GameObject g) => g.GetComponent<Image> () is { enabled: true, sprite: { } sprite } ? "(" + sprite.name + ")"
+		: g.GetComponent<Slider> () is { } slider ? "(" + slider.value + ")" : g.GetComponent<Light> () is { } light ? "(" + light.intensity + ")" : "";
+
+	static GameObject Result (string name, bool shown, params string [] parts) {
+		var g = new GameObject (name);
+		g.AddComponent<RatingManager> ().stars = parts.Select (part => new GameObject (part, g) { tag = part, activeSelf = shown }).ToArray ();
+		return g;
+	}
 
 	static void Prefab (string path, Func<GameObject> recipe) => Resources.prefabs [path] = new GameObject (recipe);
 

@@ -26,11 +26,21 @@ public class MyCarControl : MonoBehaviour {
 
 		spark=Resources.Load("Spark") as GameObject;
 		Constants.totalParkings=0;
+		Constants.isParkingComplete=Constants.isGameOver=false;
+		Constants.CheckPointLeft=GameObject.FindGameObjectsWithTag("CheckPoint").Length;
+		Constants.GameStartTime=Constants.timePerLevel[PlayerPrefs.GetInt("CurrentLevel",0)-1];
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		Respawn();
+		if (!Constants.isParkingComplete && !Constants.isGameOver) {
+			Constants.GameStartTime -= Time.deltaTime;
+			if (Constants.GameStartTime <= 0) {
+				Constants.gameOverReason = 0;
+				GameOver();
+			}
+		}
 		if (crash) {
 			bikeAnimation.CrashMethod();
 		}
@@ -72,6 +82,7 @@ public class MyCarControl : MonoBehaviour {
 	void OnCollisionEnter(Collision hitObject){
 		if ((hitObject.gameObject.tag == "Hurdle" ) && !Constants.isParkingComplete && !Constants.isGameOver) {
 			Debug.Log("Game Over");
+			SendMessage("PlayCollisionAudio");
 			GameObject.FindGameObjectWithTag("MainCamera").SendMessage("StopCamera");
 			Constants.isGameOver=true;
 			Constants.gameOverReason=1;
@@ -89,11 +100,13 @@ public class MyCarControl : MonoBehaviour {
 		GetComponent<Rigidbody>().isKinematic=true;
 		Instantiate(Resources.Load("Menu/LevelClearMenu"));
 		Constants.isParkingComplete = true;
+		SendMessage("PlayWinningAudio");
 	}
 
 	void GameOver(){		
 		GetComponent<Rigidbody>().isKinematic=true;		
 		Constants.isGameOver=true;
+		SendMessage("PlayFailAudio");
 		Invoke("LoadFailMenu",1);
 	}
 	void LoadFailMenu(){

@@ -58,6 +58,7 @@ public class MenuTests {
 	public void QuitMenuAd_WithNoAdLoaded_HidesItsImage () {
 		Play ();
 		Constants.QuitAdsSprite = null;
-		Assert.EndsWith ("QuitMenu[Quit Cancel QuitMenuAd]", Example.Do ("key Escape"));
+		Example.Do ("key Escape");
+		Assert.False (GameObject.Find ("QuitMenuAd").GetComponent<UnityEngine.UI.Image> ().enabled);
 	}
 }

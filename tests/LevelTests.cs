@@ -1,0 +1,66 @@
+using UnityEngine;
+using static MenuTests;
+
+public class LevelTests {
+	[Fact]
+	public void Driving_ThroughTheCheckPoint_AndParking_ClearsTheLevel () {
+		Play ("level 1", "car 0 50 30", "enter CheckPoint");
+		Assert.Equal (0, Constants.CheckPointLeft);
+		Example.Do ("car 0 99 3");
+		Assert.Contains ("LevelClearMenu", Example.Do ("stay ParkingLot"));
+		Assert.Equal (["Sound CheckPoint", "CheckPoint audio played", "Sound Winning"], Debug.logs);
+	}
+
+	[Fact]
+	public void Parking_DoesNotCount_WithACheckPointLeft_NorTooFast () {
+		Assert.DoesNotContain ("ParkingProgress", Play ("level 1", "car 0 99 3", "stay ParkingLot"));
+		Example.Do ("enter CheckPoint");
+		Example.Do ("car 0 99 30");
+		var line = Example.Do ("stay ParkingLot");
+		Assert.Contains ("ParkingProgress(100)", line);
+		Assert.DoesNotContain ("LevelClearMenu", line);
+	}
+
+	[Theory]
+	[InlineData (0.7f, "Star1 Star2 Star3", "3,")]
+	[InlineData (0.55f, "Star1 Star2", "2,")]
+	[InlineData (0.3f, "Star1", "1,")]
+	public void Stars_ByTheShareOfTimeLeft_AreShownAndSaved (float timeLeft, string stars, string saved) {
+		Play ("level 1", "enter CheckPoint", "car 0 99 3");
+		Constants.GameStartTime = timeLeft * Constants.timePerLevel [0];
+		Assert.EndsWith ("LevelClearMenu[" + stars + "]", Example.Do ("stay ParkingLot"));
+		Assert.StartsWith (saved, PlayerPrefs.GetString ("starsPerLevel"));
+	}
+
+	[Theory]
+	[InlineData ("stay Sea", "WaterSplash LevelFailedMenu[Accident]")]
+	[InlineData ("wait 31", "LevelFailedMenu[TimeOut]")]
+	public void Failing_ShowsTheCause (string cause, string end) {
+		Assert.EndsWith (end, Play ("level 1", "car 0 0 30", cause, "wait 3"));
+	}
+
+	[Fact]
+	public void Hurdle_PlaysTheCollisionThenTheFailSound_AndShowsTheAccident () {
+		Assert.EndsWith ("] LevelFailedMenu[Accident]", Play ("level 2", "hit Hurdle", "wait 3"));
+		Assert.Equal (["Game Over", "Sound Collision", "SendMessage StopCamera has no receiver!", "Sound Fail"], Debug.logs);
+	}
+
+	[Fact]
+	public void Roll_IsReset_OnlyAfterStandingStillForRespawnWait () {
+		Play ("level 1", "car 0 0 30");
+		var car = GameObject.Find ("Car").transform;
+		car.localEulerAngles = new Vector3 (0, 0, 30);
+		Example.Do ("wait 4");
+		Example.Do ("car 0 0 0");
+		Example.Do ("wait 2");
+		Assert.Equal (30, car.localEulerAngles.z);
+		Example.Do ("wait 1");
+		Assert.Equal (0, car.localEulerAngles.z);
+	}
+
+	[Fact]
+	public void Lights_FlashEveryFifthOfASecond () {
+		Assert.Contains ("Lights[Light1(0) Light2(0)]", Play ("level 1", "wait 0.1"));
+		Assert.Contains ("Lights[Light1(1.5) Light2(1.5)]", Example.Do ("wait 0.2"));
+	}
+}
