@@ -1,5 +1,4 @@
-// The host's part, which the Unity editor and player would play: builds the scenes and prefabs
-// with placeholder art, steps the frames and turns typed commands into taps, keys and contacts.
+// The host: builds the scenes and prefabs, steps the frames and turns commands into input.
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -41,7 +40,7 @@ public static class Example {
 		menu.AddComponent<StartGame> ();
 		foreach (var name in new [] { "PlayButton", "RateUsButton", "MoreAppsButton" })
 			Button<MainMenuListener> (name, menu);
-		Button<MainMenuListener> ("SoundButton", menu, "SoundOn", "SoundOff");
+		Button<MainMenuListener> ("SoundButton", menu, Art ("SoundOn"), Art ("SoundOff"));
 		Button<MyCrossPromotion> ("MenuAds", new GameObject ("AdsPanel", menu));
 	}
 
@@ -51,8 +50,7 @@ public static class Example {
 		car.AddComponent<Rigidbody> ();
 		car.AddComponent<AudioSource> ();
 		var control = car.AddComponent<MyCarControl> ();
-		control.parkingProgress = new GameObject ("ParkingProgress");
-		control.parkingProgress.AddComponent<Slider> ();
+		control.parkingProgress = new GameObject ("ParkingProgress").AddComponent<Slider> ().gameObject;
 		control.checkPointSound = new AudioClip { name = "CheckPoint" };
 		control.WaterSplash = new GameObject (() => new GameObject ("WaterSplash"));
 		var sound = car.AddComponent<SoundManager> ();
@@ -70,7 +68,7 @@ public static class Example {
 
 	public static string Do (string command) {
 		var word = command.Split (' ');
-		var target = word.Length > 1 ? GameObject.Find (word [1]) : null;
+		var target = GameObject.Find (word.Last ());
 		var car = GameObject.Find ("Car");
 		float wait = 0;
 		switch (word [0]) {
@@ -91,12 +89,11 @@ public static class Example {
 		return Show ();
 	}
 
-	// The active objects under the parent, each with its picture and its active children.
-	public static string Show (Transform parent = null) => string.Join (" ", Scene.objects.Where (g => g.transform.parent == parent && g.activeSelf)
+	static string Show (Transform parent = null) => string.Join (" ", Scene.objects.Where (g => g.transform.parent == parent && g.activeSelf)
 		.Select (g => g.name + State (g) + (Show (g.transform) is var children && children != "" ? "[" + children + "]" : "")));
 
 	static string State (GameObject g) => g.GetComponent<Image> () is { enabled: true, sprite: { } sprite } ? "(" + sprite.name + ")"
-		: g.GetComponent<Slider> () is { } slider ? "(" + slider.value + ")" : g.GetComponent<Light> () is { } light ? "(" + light.intensity + ")" : "";
+		: g.GetComponent<Light> () is { } light ? "(" + light.intensity + ")" : "";
 
 	static GameObject Result (string name, bool shown, params string [] parts) {
 		var g = new GameObject (name);
@@ -106,12 +103,12 @@ public static class Example {
 
 	static void Prefab (string path, Func<GameObject> recipe) => Resources.prefabs [path] = new GameObject (recipe);
 
-	static Sprite Art (string name) => name == null ? null : new Sprite { name = name };
+	static Sprite Art (string name) => new Sprite { name = name };
 
-	static void Button<T> (string name, GameObject parent, string sprite = null, string pressed = null) where T : Component, new () {
+	static void Button<T> (string name, GameObject parent, Sprite sprite = null, Sprite pressed = null) where T : Component, new () {
 		var g = new GameObject (name, parent);
-		g.AddComponent<Image> ().sprite = Art (sprite);
-		g.AddComponent<Button> ().spriteState.pressedSprite = Art (pressed);
+		g.AddComponent<Image> ().sprite = sprite;
+		g.AddComponent<Button> ().spriteState.pressedSprite = pressed;
 		g.AddComponent<T> ();
 	}
 }

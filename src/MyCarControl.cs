@@ -34,12 +34,9 @@ public class MyCarControl : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		Respawn();
-		if (!Constants.isParkingComplete && !Constants.isGameOver) {
-			Constants.GameStartTime -= Time.deltaTime;
-			if (Constants.GameStartTime <= 0) {
-				Constants.gameOverReason = 0;
-				GameOver();
-			}
+		if (!Constants.isParkingComplete && !Constants.isGameOver && (Constants.GameStartTime -= Time.deltaTime) <= 0) {
+			Constants.gameOverReason = 0;
+			GameOver();
 		}
 		if (crash) {
 			bikeAnimation.CrashMethod();

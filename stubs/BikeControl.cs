@@ -1,5 +1,4 @@
-// Stand-in for the vehicle asset's BikeControl and BikeAnimation, which MyCarControl names;
-// the driving itself is the host's part (the example's car command).
+// Stand-in for the vehicle asset's BikeControl and BikeAnimation, which MyCarControl names.
 using UnityEngine;
 
 public class BikeControl : MonoBehaviour {}

@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): one scene list of objects, their components,
-// frames, coroutines, messages, prefabs and the services that the game's scripts call.
+// Stand-in for the Unity engine (UnityEngine): only what the game's scripts and its host call.
 using System.Collections;
 using System.Reflection;
 
@@ -33,7 +32,7 @@ public class GameObject : Object {
 		transform.parent = parent?.transform;
 		Scene.objects.Add (this);
 	}
-	// A prefab: outside the scene, Instantiate builds it again from the recipe.
+	// A prefab, which Instantiate builds again.
 	public GameObject (Func<GameObject> recipe) { this.recipe = recipe; }
 	public GameObject gameObject => this;
 	public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
@@ -46,10 +45,7 @@ public class GameObject : Object {
 		return c;
 	}
 	public void SendMessage (string method, object value = null) {
-		bool received = false;
-		foreach (var c in components.ToList ())
-			received |= c.Call (method, value);
-		if (!received)
+		if (components.ToList ().Count (c => c.Call (method, value)) == 0)
 			Debug.Log ("SendMessage " + method + " has no receiver!");
 	}
 	public static GameObject Find (string name) => Scene.objects.FirstOrDefault (g => g.name == name && g.activeInHierarchy);
@@ -74,7 +70,7 @@ public class Transform : Component {
 	public Vector3 position, localEulerAngles;
 	public Transform parent;
 	public Vector3 eulerAngles => localEulerAngles;
-	public Transform root => parent == null ? this : parent.root;
+	public Transform root => parent ? parent.root : this;
 }
 
 public class MonoBehaviour : Component {
@@ -87,14 +83,13 @@ public class MonoBehaviour : Component {
 	}
 }
 
-// The host's side: the scene's objects and the frames.
 public static class Scene {
 	public static List<GameObject> objects = new ();
 	static List<(float due, MonoBehaviour owner, IEnumerator routine)> waiting = new ();
 
 	internal static void Resume (MonoBehaviour owner, IEnumerator routine) {
 		if (routine.MoveNext ())
-			waiting.Add ((Time.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0), owner, routine));
+			waiting.Add ((Time.time + ((WaitForSeconds) routine.Current).seconds, owner, routine));
 	}
 
 	static List<MonoBehaviour> Behaviours () => objects.Where (g => g.activeInHierarchy).SelectMany (g => g.components).OfType<MonoBehaviour> ().ToList ();
@@ -106,7 +101,7 @@ public static class Scene {
 		}
 	}
 
-	// Steps one frame, then more until the seconds have passed.
+	// The host's frames: one, then more till the seconds have passed.
 	public static void Run (float seconds) {
 		var end = Time.time + seconds;
 		do {
@@ -157,19 +152,13 @@ public static class Input {
 
 public static class Debug {
 	public static List<string> logs = new ();
-	public static void Log (object message) {
-		Console.WriteLine (message);
-		logs.Add (message.ToString ());
-	}
+	public static void Log (object message) { Console.WriteLine (message); logs.Add (message.ToString ()); }
 }
 
 public static class Application {
 	public static bool quit;
 	public static void OpenURL (string url) => Debug.Log ("OpenURL " + url);
-	public static void Quit () {
-		quit = true;
-		Debug.Log ("Quit");
-	}
+	public static void Quit () { quit = true; Debug.Log ("Quit"); }
 }
 
 public static class Resources {
@@ -177,9 +166,9 @@ public static class Resources {
 	public static Object Load (string path) => prefabs.GetValueOrDefault (path);
 }
 
-// Kept in a file beside the program, so that they outlive it.
+// Kept in a file, so that they outlive the program.
 public static class PlayerPrefs {
-	static string file = Path.Combine (AppContext.BaseDirectory, "PlayerPrefs.txt");
+	static string file = AppContext.BaseDirectory + "PlayerPrefs.txt";
 	static Dictionary<string, string> prefs = File.Exists (file) ? File.ReadLines (file).Select (l => l.Split ('=', 2)).ToDictionary (p => p [0], p => p [1]) : new ();
 	public static int GetInt (string key, int defaultValue) => prefs.TryGetValue (key, out var value) ? int.Parse (value) : defaultValue;
 	public static string GetString (string key) => prefs.GetValueOrDefault (key);

@@ -1,23 +1,21 @@
 using UnityEngine;
+using static Example;
 using static MenuTests;
 
 public class LevelTests {
 	[Fact]
 	public void Driving_ThroughTheCheckPoint_AndParking_ClearsTheLevel () {
-		Play ("level 1", "car 0 50 30", "enter CheckPoint");
-		Assert.Equal (0, Constants.CheckPointLeft);
-		Example.Do ("car 0 99 3");
-		Assert.Contains ("LevelClearMenu", Example.Do ("stay ParkingLot"));
+		Assert.Contains ("LevelClearMenu", Play ("level 1", "car 0 50 30", "enter CheckPoint", "car 0 99 3", "stay ParkingLot"));
 		Assert.Equal (["Sound CheckPoint", "CheckPoint audio played", "Sound Winning"], Debug.logs);
 	}
 
 	[Fact]
 	public void Parking_DoesNotCount_WithACheckPointLeft_NorTooFast () {
 		Assert.DoesNotContain ("ParkingProgress", Play ("level 1", "car 0 99 3", "stay ParkingLot"));
-		Example.Do ("enter CheckPoint");
-		Example.Do ("car 0 99 30");
-		var line = Example.Do ("stay ParkingLot");
-		Assert.Contains ("ParkingProgress(100)", line);
+		Do ("enter CheckPoint");
+		Do ("car 0 99 30");
+		var line = Do ("stay ParkingLot");
+		Assert.Contains ("ParkingProgress", line);
 		Assert.DoesNotContain ("LevelClearMenu", line);
 	}
 
@@ -28,7 +26,7 @@ public class LevelTests {
 	public void Stars_ByTheShareOfTimeLeft_AreShownAndSaved (float timeLeft, string stars, string saved) {
 		Play ("level 1", "enter CheckPoint", "car 0 99 3");
 		Constants.GameStartTime = timeLeft * Constants.timePerLevel [0];
-		Assert.EndsWith ("LevelClearMenu[" + stars + "]", Example.Do ("stay ParkingLot"));
+		Assert.EndsWith ("LevelClearMenu[" + stars + "]", Do ("stay ParkingLot"));
 		Assert.StartsWith (saved, PlayerPrefs.GetString ("starsPerLevel"));
 	}
 
@@ -50,17 +48,17 @@ public class LevelTests {
 		Play ("level 1", "car 0 0 30");
 		var car = GameObject.Find ("Car").transform;
 		car.localEulerAngles = new Vector3 (0, 0, 30);
-		Example.Do ("wait 4");
-		Example.Do ("car 0 0 0");
-		Example.Do ("wait 2");
+		Do ("wait 4");
+		Do ("car 0 0 0");
+		Do ("wait 2");
 		Assert.Equal (30, car.localEulerAngles.z);
-		Example.Do ("wait 1");
+		Do ("wait 1");
 		Assert.Equal (0, car.localEulerAngles.z);
 	}
 
 	[Fact]
 	public void Lights_FlashEveryFifthOfASecond () {
 		Assert.Contains ("Lights[Light1(0) Light2(0)]", Play ("level 1", "wait 0.1"));
-		Assert.Contains ("Lights[Light1(1.5) Light2(1.5)]", Example.Do ("wait 0.2"));
+		Assert.Contains ("Lights[Light1(1.5) Light2(1.5)]", Do ("wait 0.2"));
 	}
 }

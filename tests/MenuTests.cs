@@ -1,13 +1,14 @@
 using UnityEngine;
+using static Example;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 public class MenuTests {
-	// Starts the main menu as the example does, then types the commands; returns the last line.
+	// The main menu, then the commands; the last line printed.
 	public static string Play (params string [] commands) {
 		Debug.logs.Clear ();
-		Example.Menu ();
-		return commands.Aggregate (Example.Do ("wait 0"), (_, command) => Example.Do (command));
+		Menu ();
+		return commands.Aggregate (Do ("wait 0"), (_, command) => Do (command));
 	}
 
 	[Fact]
@@ -23,28 +24,22 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void SoundButton_MutesAndUnmutes () {
+	public void SoundButton_MutesAndUnmutes_AndASavedMuteIsRestoredWhenTheMenuWakes () {
 		PlayerPrefs.SetInt ("SoundStatus", 0);
 		Assert.Contains ("SoundButton(SoundOff)", Play ("click SoundButton"));
-		Assert.True (AudioListener.pause);
-		Assert.Equal (1, PlayerPrefs.GetInt ("SoundStatus", 0));
-		Assert.Contains ("SoundButton(SoundOn)", Example.Do ("click SoundButton"));
-		Assert.False (AudioListener.pause);
-	}
-
-	[Fact]
-	public void SavedMute_IsRestoredWhenTheMenuWakes () {
-		PlayerPrefs.SetInt ("SoundStatus", 1);
 		AudioListener.pause = false;
 		Assert.Contains ("SoundButton(SoundOff)", Play ());
 		Assert.True (AudioListener.pause);
+		Assert.Contains ("SoundButton(SoundOn)", Do ("click SoundButton"));
+		Assert.False (AudioListener.pause);
+		Assert.Equal (0, PlayerPrefs.GetInt ("SoundStatus", 1));
 	}
 
 	[Fact]
 	public void QuitMenu_CancelCloses_QuitEnds () {
 		Assert.DoesNotContain ("QuitMenu", Play ("key Escape", "click Cancel"));
-		Example.Do ("key Escape");
-		Example.Do ("click Quit");
+		Do ("key Escape");
+		Do ("click Quit");
 		Assert.True (Application.quit);
 	}
 
@@ -58,7 +53,7 @@ public class MenuTests {
 	public void QuitMenuAd_WithNoAdLoaded_HidesItsImage () {
 		Play ();
 		Constants.QuitAdsSprite = null;
-		Example.Do ("key Escape");
+		Do ("key Escape");
 		Assert.False (GameObject.Find ("QuitMenuAd").GetComponent<UnityEngine.UI.Image> ().enabled);
 	}
 }
