@@ -28,7 +28,7 @@ public class RatingManager : MonoBehaviour {
 				stars [2].gameObject.SetActive (true);
 			}				
 		} else {
-			Constants.starsPerLevel [index] = 0;
+			Constants.starsPerLevel [index] = System.Math.Max (Constants.starsPerLevel [index], 0);
 
 			if (Constants.gameOverReason == 0) {
 				GameObject.FindGameObjectWithTag ("Accident").SetActive (false);

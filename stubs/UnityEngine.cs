@@ -32,7 +32,6 @@ public class GameObject : Object {
 		transform.parent = parent?.transform;
 		Scene.objects.Add (this);
 	}
-	// A prefab, which Instantiate builds again.
 	public GameObject (Func<GameObject> recipe) { this.recipe = recipe; }
 	public GameObject gameObject => this;
 	public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
@@ -166,12 +165,11 @@ public static class Resources {
 	public static Object Load (string path) => prefabs.GetValueOrDefault (path);
 }
 
-// Kept in a file, so that they outlive the program.
 public static class PlayerPrefs {
 	static string file = AppContext.BaseDirectory + "PlayerPrefs.txt";
 	static Dictionary<string, string> prefs = File.Exists (file) ? File.ReadLines (file).Select (l => l.Split ('=', 2)).ToDictionary (p => p [0], p => p [1]) : new ();
 	public static int GetInt (string key, int defaultValue) => prefs.TryGetValue (key, out var value) ? int.Parse (value) : defaultValue;
-	public static string GetString (string key) => prefs.GetValueOrDefault (key);
+	public static string GetString (string key, string defaultValue = "") => prefs.GetValueOrDefault (key, defaultValue);
 	public static void SetInt (string key, int value) => SetString (key, value.ToString ());
 	public static void SetString (string key, string value) {
 		prefs [key] = value;

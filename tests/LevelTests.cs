@@ -5,7 +5,7 @@ using static MenuTests;
 public class LevelTests {
 	[Fact]
 	public void Driving_ThroughTheCheckPoint_AndParking_ClearsTheLevel () {
-		Assert.Contains ("LevelClearMenu", Play ("level 1", "car 0 50 30", "enter CheckPoint", "car 0 99 3", "stay ParkingLot"));
+		Assert.EndsWith ("LevelClearMenu[Star1 Star2 Star3]", Play ("level 1", "car 0 50 30", "enter CheckPoint", "car 0 99 3", "stay ParkingLot"));
 		Assert.Equal (["Sound CheckPoint", "CheckPoint audio played", "Sound Winning"], Debug.logs);
 	}
 
@@ -20,7 +20,6 @@ public class LevelTests {
 	}
 
 	[Theory]
-	[InlineData (0.7f, "Star1 Star2 Star3", "3,")]
 	[InlineData (0.55f, "Star1 Star2", "2,")]
 	[InlineData (0.3f, "Star1", "1,")]
 	public void Stars_ByTheShareOfTimeLeft_AreShownAndSaved (float timeLeft, string stars, string saved) {
@@ -33,8 +32,10 @@ public class LevelTests {
 	[Theory]
 	[InlineData ("stay Sea", "WaterSplash LevelFailedMenu[Accident]")]
 	[InlineData ("wait 31", "LevelFailedMenu[TimeOut]")]
-	public void Failing_ShowsTheCause (string cause, string end) {
+	public void Failing_ShowsTheCause_AndKeepsEarnedStars (string cause, string end) {
+		Constants.starsPerLevel [0] = 3;
 		Assert.EndsWith (end, Play ("level 1", "car 0 0 30", cause, "wait 3"));
+		Assert.StartsWith ("3,", PlayerPrefs.GetString ("starsPerLevel"));
 	}
 
 	[Fact]

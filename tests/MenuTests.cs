@@ -4,7 +4,6 @@ using static Example;
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 public class MenuTests {
-	// The main menu, then the commands; the last line printed.
 	public static string Play (params string [] commands) {
 		Debug.logs.Clear ();
 		Menu ();
