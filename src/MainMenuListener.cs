@@ -34,9 +34,9 @@ public class MainMenuListener : MonoBehaviour {
 	void OnClick(string name) {		
 		switch (name) {
 		case "PlayButton":
-			Destroy (GameObject.FindGameObjectWithTag ("MainMenu").gameObject);
+			Destroy (GameObject.FindGameObjectWithTag ("MainMenu"));
 			if(GameObject.FindGameObjectWithTag ("QuitMenu")!=null)
-				Destroy (GameObject.FindGameObjectWithTag ("QuitMenu").gameObject);
+				Destroy (GameObject.FindGameObjectWithTag ("QuitMenu"));
 			Instantiate(Resources.Load("Menu/VahicleSelection"));
 			break;
 		case "RateUsButton":

@@ -35,17 +35,17 @@ public class MyCrossPromotion : MonoBehaviour {
 	void OnClick(string name) {		
 		switch (name) {
 		case "MenuAds":
-			Application.OpenURL (Constants.CrossPromotionGameUrl.ToString());
+			Application.OpenURL (Constants.CrossPromotionGameUrl);
 			Analytics.Flurry.Instance.LogEvent ("MenuIconClicked");			
 			GameObject.FindGameObjectWithTag ("AdsManager").GetComponent<AdsManager> ().LoadMyCrossPromotionAds ();
 			break;
 		case "SubMenuBanner":
-			Application.OpenURL (Constants.CrossPromotionGameUrl.ToString());
+			Application.OpenURL (Constants.CrossPromotionGameUrl);
 			Analytics.Flurry.Instance.LogEvent ("SubmenuIconClicked");
 			GameObject.FindGameObjectWithTag ("AdsManager").GetComponent<AdsManager> ().LoadMyCrossPromotionAds ();
 			break;
 		case "QuitMenuAd":
-			Application.OpenURL (Constants.CrossPromotionGameUrl.ToString());
+			Application.OpenURL (Constants.CrossPromotionGameUrl);
 			Analytics.Flurry.Instance.LogEvent ("QuickAdClicked");
 			GameObject.FindGameObjectWithTag ("AdsManager").GetComponent<AdsManager> ().LoadMyCrossPromotionAds ();
 			break;

@@ -19,13 +19,13 @@ public class RatingManager : MonoBehaviour {
 				Constants.starsPerLevel [index] = 1;
 			}
 			if (Constants.starsPerLevel [index] > 0) {
-				stars [0].gameObject.SetActive (true);
+				stars [0].SetActive (true);
 			}
 			if (Constants.starsPerLevel [index] > 1) {
-				stars [1].gameObject.SetActive (true);
+				stars [1].SetActive (true);
 			}
 			if (Constants.starsPerLevel [index] > 2) {
-				stars [2].gameObject.SetActive (true);
+				stars [2].SetActive (true);
 			}				
 		} else {
 			Constants.starsPerLevel [index] = System.Math.Max (Constants.starsPerLevel [index], 0);

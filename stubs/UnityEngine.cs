@@ -33,7 +33,6 @@ public class GameObject : Object {
 		Scene.objects.Add (this);
 	}
 	public GameObject (Func<GameObject> recipe) { this.recipe = recipe; }
-	public GameObject gameObject => this;
 	public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 	public void SetActive (bool value) => activeSelf = value;
 	public T GetComponent<T> () => components.OfType<T> ().FirstOrDefault ();
