@@ -6,7 +6,7 @@ public class Constants {
 	public static bool isGameOver;
 	public static int gameOverReason;	// 1 accident, 0 time out
 	public static int CheckPointLeft;
-	public static float GameStartTime;	// the level's time left, in seconds
+	public static float TimeLeft;	// in seconds
 	public static float[] timePerLevel = { 30, 45, 60 };
 	public static int[] starsPerLevel = System.Array.ConvertAll (PlayerPrefs.GetString ("starsPerLevel", "0,0,0").Split (','), int.Parse);
 	public static Sprite MenuAdsSprite;

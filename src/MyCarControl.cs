@@ -28,13 +28,13 @@ public class MyCarControl : MonoBehaviour {
 		Constants.totalParkings=0;
 		Constants.isParkingComplete=Constants.isGameOver=false;
 		Constants.CheckPointLeft=GameObject.FindGameObjectsWithTag("CheckPoint").Length;
-		Constants.GameStartTime=Constants.timePerLevel[PlayerPrefs.GetInt("CurrentLevel",0)-1];
+		Constants.TimeLeft=Constants.timePerLevel[PlayerPrefs.GetInt("CurrentLevel",0)-1];
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		Respawn();
-		if (!Constants.isParkingComplete && !Constants.isGameOver && (Constants.GameStartTime -= Time.deltaTime) <= 0) {
+		if (!Constants.isParkingComplete && !Constants.isGameOver && (Constants.TimeLeft -= Time.deltaTime) <= 0) {
 			Constants.gameOverReason = 0;
 			GameOver();
 		}

@@ -8,7 +8,7 @@ public class RatingManager : MonoBehaviour {
 	void Start () {
 		int index = PlayerPrefs.GetInt ("CurrentLevel", 0) - 1;
 		if (gameObject.name.Contains ("LevelClearMenu")) {
-			finishTimePercentage = (Constants.GameStartTime / Constants.timePerLevel [index] * 100);
+			finishTimePercentage = (Constants.TimeLeft / Constants.timePerLevel [index] * 100);
 			if (finishTimePercentage > 60) {
 				Constants.starsPerLevel [index] = 3;
 			} else if (finishTimePercentage > 50) {

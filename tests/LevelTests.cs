@@ -24,7 +24,7 @@ public class LevelTests {
 	[InlineData (0.3f, "Star1", "1,")]
 	public void Stars_ByTheShareOfTimeLeft_AreShownAndSaved (float timeLeft, string stars, string saved) {
 		Play ("level 1", "enter CheckPoint", "car 0 99 3");
-		Constants.GameStartTime = timeLeft * Constants.timePerLevel [0];
+		Constants.TimeLeft = timeLeft * Constants.timePerLevel [0];
 		Assert.EndsWith ("LevelClearMenu[" + stars + "]", Do ("stay ParkingLot"));
 		Assert.StartsWith (saved, PlayerPrefs.GetString ("starsPerLevel"));
 	}
