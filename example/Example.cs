@@ -67,21 +67,21 @@ public static class Example {
 	}
 
 	public static string Do (string command) {
-		var word = command.Split (' ');
-		var target = GameObject.Find (word.Last ());
+		var words = command.Split (' ');
+		var target = GameObject.Find (words.Last ());
 		var car = GameObject.Find ("Car");
 		float wait = 0;
-		switch (word [0]) {
+		switch (words [0]) {
 		case "click": target.GetComponent<Button> ().onClick.Invoke (); break;
-		case "key": Input.released = Enum.Parse<KeyCode> (word [1]); break;
-		case "wait": wait = float.Parse (word [1]); break;
-		case "level": PlayerPrefs.SetInt ("CurrentLevel", int.Parse (word [1])); Level (); break;
+		case "key": Input.released = Enum.Parse<KeyCode> (words [1]); break;
+		case "wait": wait = float.Parse (words [1]); break;
+		case "level": PlayerPrefs.SetInt ("CurrentLevel", int.Parse (words [1])); Level (); break;
 		case "car":
-			car.transform.position = new Vector3 (float.Parse (word [1]), 0, float.Parse (word [2]));
-			car.GetComponent<Rigidbody> ().velocity = new Vector3 (0, 0, float.Parse (word [3]));
+			car.transform.position = new Vector3 (float.Parse (words [1]), 0, float.Parse (words [2]));
+			car.GetComponent<Rigidbody> ().velocity = new Vector3 (0, 0, float.Parse (words [3]));
 			break;
 		case "enter": case "stay": case "exit":
-			car.SendMessage ("OnTrigger" + char.ToUpper (command [0]) + word [0] [1..], new Collider { gameObject = target });
+			car.SendMessage ("OnTrigger" + char.ToUpper (command [0]) + words [0] [1..], new Collider { gameObject = target });
 			break;
 		case "hit": car.SendMessage ("OnCollisionEnter", new Collision { gameObject = target }); break;
 		}
