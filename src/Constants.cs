@@ -8,7 +8,7 @@ public class Constants {
 	public static int CheckPointLeft;
 	public static float TimeLeft;	// in seconds
 	public static float[] timePerLevel = { 30, 45, 60 };
-	public static int[] starsPerLevel = System.Array.ConvertAll (PlayerPrefs.GetString ("starsPerLevel", "0,0,0").Split (','), int.Parse);
+	public static int[] starsPerLevel = MyPlayerPrefs.GetIntArray ("starsPerLevel", new int[3]);
 	public static Sprite MenuAdsSprite;
 	public static Sprite SubmenuSprite;
 	public static Sprite QuitAdsSprite;
